@@ -87,9 +87,8 @@ namespace UnityEngine {
 		public readonly List<Transform> children = new List<Transform>();
 
 		public void SetParent(Transform newParent) {
-			parent?.children.Remove(this);
 			parent = newParent;
-			newParent?.children.Add(this);
+			newParent.children.Add(this);
 		}
 	}
 
