@@ -2,7 +2,6 @@
 // the scene objects that one canvas looks up, runs its frames and prints what each object shows.
 // Usage: dotnet run -- <award|game|settings|stats|token> <state.json>
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Text.Json;
@@ -161,9 +160,7 @@ public static class Example {
 	/// <summary>BuyUpgrade01 on, each a Button with its price in a child Text.</summary>
 	private static void AddBuyButtons(int count) {
 		for (int i = 1; i <= count; i++) {
-			GameObject label = new GameObject("Text");
-			label.AddComponent<Text>();
-			label.transform.SetParent(Add<Button>("BuyUpgrade" + i.ToString("D2")).transform);
+			Add<Text>("Text").transform.SetParent(Add<Button>("BuyUpgrade" + i.ToString("D2")).transform);
 		}
 	}
 
