@@ -27,15 +27,15 @@ public class UpdateAwardCanvas : MonoBehaviour {
 	float  changeSize = 0.002f;
 	float currentSize = 1f;
   	float intervalTime=0.01f;
-  	private float oncePerSecondTime = 0f;
+  	private float refreshTime = 0f;
   	private float oncePer60SecondsTime = 0f;
   	private int daysSinceLastAward = 0;
   	private bool pulseBox=false;
   	private CanvasGroup[] awardBoxCG;
   	private Button[] awardBox;
   	string objectName;
-  	bool oneTimeCode1=true;
-  	bool oneTimeCode2=true;
+  	bool lookupsPending=true;
+  	bool pulseBoxPending=true;
   	DateTime todayDate = DateTime.Now;
   	private Button claimButton;
   	private Text awardDescText;
@@ -57,12 +57,12 @@ public class UpdateAwardCanvas : MonoBehaviour {
 
 
 
-		if (oneTimeCode1){
+		if (lookupsPending){
 			// Sized 16 so the day number indexes directly; slot 0 is never filled or read.
 			awardBoxCG = new CanvasGroup[16];
 			awardBox = new Button[16];
 
-			oneTimeCode1=false;		
+			lookupsPending=false;		
 		
 		    AwardStatusText = GameObject.Find ("AwardStatusText").GetComponent<Text>();
 
@@ -75,26 +75,26 @@ public class UpdateAwardCanvas : MonoBehaviour {
 
 	    	// Scene objects must be named Day01Box to Day15Box; a missing one throws here and the
 	    	// rest of the setup is skipped.
-	    	for (int aaa=1;aaa<=15;aaa++){
-				awardBoxCG[aaa] = GameObject.Find ("Day"+aaa.ToString("D2")+"Box").GetComponentInChildren<CanvasGroup>();
-				awardBoxCG[aaa].alpha=0.5f;
+	    	for (int day=1;day<=15;day++){
+				awardBoxCG[day] = GameObject.Find ("Day"+day.ToString("D2")+"Box").GetComponentInChildren<CanvasGroup>();
+				awardBoxCG[day].alpha=0.5f;
 
-			    awardBox[aaa] = GameObject.Find ("Day"+aaa.ToString("D2")+"Box").GetComponentInChildren<Button>();
-			    awardBox[aaa].interactable=true;
+			    awardBox[day] = GameObject.Find ("Day"+day.ToString("D2")+"Box").GetComponentInChildren<Button>();
+			    awardBox[day].interactable=true;
 			}
 
 			
 
-		}//onetime1 
+		}//lookupsPending 
 
 
 
 
 
-		oncePerSecondTime += Time.deltaTime;
-		// intervalTime is 0.01s, so despite the field name this block runs on nearly every frame.
-		if (oncePerSecondTime>=intervalTime){
-			oncePerSecondTime=0;    //reset time
+		refreshTime += Time.deltaTime;
+		// intervalTime is 0.01s, so this block runs on nearly every frame.
+		if (refreshTime>=intervalTime){
+			refreshTime=0;    //reset time
 
 
 
@@ -192,14 +192,14 @@ public class UpdateAwardCanvas : MonoBehaviour {
 
 
 
-  	    } //end perSecondCode
+  	    } //end timed refresh
 
   	    
 
   	    // Runs after the first timed pass so nextAwardToTake is final; the pulsing box is then
   	    // fixed for the life of this component.
-  	    if (oneTimeCode2){
-			oneTimeCode2=false;	
+  	    if (pulseBoxPending){
+			pulseBoxPending=false;	
 
 			objectName="Day"+nextAwardToTake.ToString("D2")+"Box";
 			print ("Object Name: " + objectName);
