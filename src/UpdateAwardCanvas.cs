@@ -104,8 +104,8 @@ public class UpdateAwardCanvas : MonoBehaviour {
   	        // secondsUntilMidnight comes to 5400.
   	        nextMidnight = currentTime.AddDays(1).Date;
 	        yesterday = currentTime.AddDays(-1).Date; 
-	        todayDate = currentTime.AddDays(0).Date;
-	        lastTakenDate=MainController.lastAwardTakenDate.AddDays(0).Date;
+	        todayDate = currentTime.Date;
+	        lastTakenDate=MainController.lastAwardTakenDate.Date;
 	        
 
   	        secondsUntilMidnight =System.Math.Floor((nextMidnight - currentTime).TotalSeconds);
