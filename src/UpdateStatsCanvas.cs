@@ -102,7 +102,6 @@ private bool[,] slotFilled;
 
 	// Update is called once per frame
 	void Update () {
-	double doubleCounter=0f;
 	double rainbowBonus;
 	// Truncates to a whole percent; for example, 0.057 becomes 5, and with 12 rainbow tokens the
 	// total bonus shows 60%.
@@ -116,7 +115,6 @@ private bool[,] slotFilled;
 	oncePerSecondTime += Time.deltaTime;
 	if (oncePerSecondTime>=intervalTime){
 	oncePerSecondTime=0;    //reset time
-	doubleCounter = (int)(MainController.bonusPerRainbowToken *100) * MainController.totalRainbowTokensCollected;
 
 
 		StatsVersionText.text = MainController.versionInfo;
@@ -153,7 +151,6 @@ private bool[,] slotFilled;
 /// </summary>
 string DisplayTime(int days, int hours, int minutes, int seconds){
   	string TimeString = string.Empty;
-  	TimeString=string.Empty;
 
   	if (days>0){
   		TimeString=days.ToString()+"d ";
