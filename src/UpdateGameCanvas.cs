@@ -36,10 +36,10 @@ public class UpdateGameCanvas : MonoBehaviour {
 		    // listed upgrades in list order and must match the BuyUpgradeNN button numbering.
 		    if (gameUpgrade.upgradeNumber>0){
 		    i=i+1;
-					string buttonLabelObjectText = "BuyUpgrade"+i.ToString("D2");
-					if (GameObject.Find(buttonLabelObjectText)){
-					Button buyButton = GameObject.Find(buttonLabelObjectText).GetComponent<Button>();
-					Text upgradeCostText = GameObject.Find(buttonLabelObjectText).GetComponentInChildren<Text>();
+					string buyButtonName = "BuyUpgrade"+i.ToString("D2");
+					if (GameObject.Find(buyButtonName)){
+					Button buyButton = GameObject.Find(buyButtonName).GetComponent<Button>();
+					Text upgradeCostText = GameObject.Find(buyButtonName).GetComponentInChildren<Text>();
 
 						// "T" prices are checked against balance and shown in short format;
 						// anything else is compared with scoops and shown as a plain number.

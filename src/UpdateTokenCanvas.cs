@@ -29,10 +29,10 @@ public class UpdateTokenCanvas : MonoBehaviour {
 
 
 for (int i=1;i<=MainController.availableTokenTypes;i++){
-			string buttonLabelObjectText = "BuyUpgrade"+i.ToString("D2");
-			if (GameObject.Find(buttonLabelObjectText)){
-				Button buyButton = GameObject.Find(buttonLabelObjectText).GetComponent<Button>();
-				Text upgradeCostText = GameObject.Find(buttonLabelObjectText).GetComponentInChildren<Text>();
+			string buyButtonName = "BuyUpgrade"+i.ToString("D2");
+			if (GameObject.Find(buyButtonName)){
+				Button buyButton = GameObject.Find(buyButtonName).GetComponent<Button>();
+				Text upgradeCostText = GameObject.Find(buyButtonName).GetComponentInChildren<Text>();
 
 
 					double initialCost=0;
